@@ -1,0 +1,4 @@
+public class Ad_shown {
+
+	public static int ads;
+}
