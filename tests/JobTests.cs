@@ -45,6 +45,12 @@ public class JobTests {
 
 	static void Play () { Do("tap 0 0", "wait 3"); }
 
+	/// <summary>Clears a wave and waits until the next one's board is up and the last drop's late flags are done.</summary>
+	static void Hunt () {
+		TapAboveBees();
+		Do("wait 5");
+	}
+
 	/// <summary>Uses the wave's taps on the board where no bee is below.</summary>
 	static void Miss () {
 		foreach (float x in new[] { -6f, -4, -2, 0, 2, 4, 6 }.Where(x => !Bees().Any(b => Math.Abs(b.transform.position.x - x) < 0.7f)).Take(MouseClick.click))
@@ -108,8 +114,7 @@ public class JobTests {
 	public void TheBestScoreIsStored () {
 		PlayerPrefs.SetInt("score", 1);
 		Play();
-		TapAboveBees();
-		Do("wait 5");
+		Hunt();
 		Miss();
 		Do("wait 3");
 		Assert.Equal("2", Label("Best"));
@@ -162,8 +167,8 @@ public class JobTests {
 	[Fact]
 	public void RestartAndBackToMenu () {
 		Play();
-		TapAboveBees();
-		Do("wait 5", "tap 7.3 4.7", "wait 0.1", "tap 0 4.7", "wait 0.1");
+		Hunt();
+		Do("tap 7.3 4.7", "wait 0.1", "tap 0 4.7", "wait 0.1");
 		Assert.Equal(1, Ad_shown.ads);
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, Application.loadedLevel);
@@ -192,8 +197,7 @@ public class JobTests {
 	[Fact]
 	public void ShareOpensTheFeedDialogWithTheScore () {
 		Play();
-		TapAboveBees();
-		Do("wait 5");
+		Hunt();
 		Miss();
 		Do("wait 3", "tap 0 0");
 		string url = shown.ToString().Split('\n').Single(l => l.StartsWith("open "));
