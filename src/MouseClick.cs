@@ -62,6 +62,7 @@ public class MouseClick : MonoBehaviour {
 
 	IEnumerator arrived () 
 	{
+		int wave = level;		//the wave this drop belongs to
 		// Each call moves 10% of the way toward y -2.4; the repeated calls from Update are what
 		// bring the wood down.
 		@object.transform.position = Vector3.Lerp(@object.transform.position, new Vector3(0, -2.4F , 0), .1F);	//lerp the wood to origin
@@ -71,12 +72,14 @@ public class MouseClick : MonoBehaviour {
 		for(int i = 0; i < gameobjects.Length; i++)gameobjects [i].GetComponent<Collider>().isTrigger = true;	//set istrigger of the object to true
 		
 		yield return new WaitForSeconds(2);
+		if(wave != level) yield break;		//a new wave has begun: this drop is over
 		
 		gameobjects = GameObject.FindGameObjectsWithTag("Target");				//Find if there are any target objects [for gameover check]
 		// After two seconds the particles become solid so that CollisionOn can hit bees.
 		for(int i = 0; i < gameobjects.Length; i++)gameobjects [i].GetComponent<Collider>().isTrigger = false;
 		
 		yield return new WaitForSeconds(0.5F);
+		if(wave != level) yield break;
 		
 		// Signals Bee that the drop is over so it can check for game over.
 		Bee.GO = true; 

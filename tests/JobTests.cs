@@ -37,15 +37,19 @@ public class JobTests {
 
 	int Count (string line) { return shown.ToString().Split('\n').Count(l => l.Trim() == line); }
 
-	/// <summary>A spike tapped 4.84 above each bee, where the raised board is, lands on it when the board drops.</summary>
+	/// <summary>
+	/// A spike tapped 4.84 above each bee, where the raised board is, lands on it when the board drops. Where two bees
+	/// share a spot the tap hits the spike already there, so the taps left go where no bee is.
+	/// </summary>
 	static void TapAboveBees () {
 		foreach (GameObject bee in Bees())
 			Tap(Math.Clamp(bee.transform.position.x, -6.7f, 6.7f), bee.transform.position.y + 4.84f);
+		Miss();
 	}
 
 	static void Play () { Do("tap 0 0", "wait 3"); }
 
-	/// <summary>Clears a wave and waits until the next one's board is up and the last drop's late flags are done.</summary>
+	/// <summary>Clears a wave and waits until the next one's board is up.</summary>
 	static void Hunt () {
 		TapAboveBees();
 		Do("wait 5");
@@ -88,6 +92,14 @@ public class JobTests {
 		Assert.Equal(3, MouseClick.click);
 		Assert.Empty(GameObject.FindGameObjectsWithTag("Target"));
 		Assert.Equal(2.44f, GameObject.Find("wood").transform.position.y, 0.01f);
+		TapAboveBees();
+		Do("wait 4.1");
+		Assert.Equal(4, MouseClick.click);
+		TapAboveBees();
+		Do("wait 2.4");
+		Assert.False(Shows("GameOver"));
+		Do("wait 0.2");
+		Assert.Equal(5, Bees().Length);
 	}
 
 	[Fact]
