@@ -39,6 +39,7 @@ public class AdBubble : MonoBehaviour {
 			
 			//ADD THE POP COUNT TO TIMER
 			Timer.count += 10;
+			GetComponent<Collider>().enabled = false;	//one bonus a bubble: no more taps before it is destroyed
 
 
 			//destroy the bubble after specific amount of time

@@ -40,6 +40,7 @@ public class AdBubbleColony : MonoBehaviour {
 		
 		//ADD THE POP COUNT TO TIMER
 		Timer.count += 20;
+		GetComponent<Collider>().enabled = false;	//one bonus a bubble: no more taps before it is destroyed
 
 			//destroy the bubble after specific amount of time
 		Destroy(gameObject, 1.0f);

@@ -147,10 +147,14 @@ public class JobTests {
 			GameObject bubble = GameObject.Find(kinds[popped]);
 			if (bubble == null || bubble.transform.position.x > 7.5f || !Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(bubble.transform.position)), out hit) || hit.collider.gameObject != bubble)
 				continue;
+			GameObject other = GameObject.Find(kinds[1 - popped]);
+			if (other != null && Math.Abs(other.transform.position.x - bubble.transform.position.x) < 1.5f)
+				continue;
 			float count = Timer.count - MouseClick.Score;
 			Tap(bubble.transform.position.x, bubble.transform.position.y);
-			Assert.Equal(1, Count("sound " + kinds[popped]));
 			Assert.InRange(Timer.count - MouseClick.Score - count, bonus[popped] - 0.1f, bonus[popped]);
+			Tap(bubble.transform.position.x, bubble.transform.position.y);
+			Assert.Equal(1, Count("sound " + kinds[popped]));
 			Do("wait 1");
 			Assert.DoesNotContain(bubble, Player.scene);
 			popped++;
