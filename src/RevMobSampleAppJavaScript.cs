@@ -152,25 +152,26 @@ public class RevMobSampleAppJavaScript : MonoBehaviour {
 		}
 
 
-		// scoreAd is only cleared when hideDaBann1 ends, so a new banner pair starts every frame
-		// for about 8.5 to 11.5 seconds after the score passes 18.
+		// Clearing scoreAd here starts one banner pair once the score passes 18.
 		if (MouseClick.Score > 18 && scoreAd == true) {
 
 			StartCoroutine (showDaBann ());
 			StartCoroutine (hideDaBann1 ());
+			scoreAd = false;
 			} 
 		// Same pattern at a score above 45, controlled by scoreAd1.
 		if (MouseClick.Score > 45 && scoreAd1 == true) {
 			
 			StartCoroutine (showDaBann());
 			StartCoroutine (hideDaBann2());
+			scoreAd1 = false;
 			} 
 		
 	}
 
 
 	/// <summary>
-	/// The wait is random, so the banners shown later replace one another in no fixed order.
+	/// The wait is random, so the banner comes 1 to 3.2 seconds after it is asked for.
 	/// </summary>
 	public IEnumerator showDaBann () {
 		yield return new WaitForSeconds (UnityEngine.Random.Range (1, 3.2F));
@@ -197,7 +198,6 @@ public class RevMobSampleAppJavaScript : MonoBehaviour {
 		yield return new WaitForSeconds (UnityEngine.Random.Range( 8.5F, 11.5F));
 				Debug.Log ("RevMob OUT");
 				banner.Hide ();
-		// Clearing the flag ends the flood of banners started for the score above 18.
 		scoreAd = false;
 				
 		}
@@ -206,7 +206,6 @@ public class RevMobSampleAppJavaScript : MonoBehaviour {
 		yield return new WaitForSeconds (UnityEngine.Random.Range (8.5F, 11.5F));
 		Debug.Log ("RevMob OUT");
 		banner.Hide ();
-		// Clearing the flag ends the banners started for the score above 45.
 		scoreAd1 = false;
 		
 	}

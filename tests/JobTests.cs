@@ -239,6 +239,12 @@ public class JobTests {
 		Do("wait 3", "tap 2.5 0", "tap 5 0");
 		Assert.Equal(4, Count("fullscreen ad shown"));
 		Assert.Contains("[RevMob Sample App - JavaScript] Ad displayed", log.ToString());
+		Do("tap -5 0", "wait 3");
+		for (int wave = 0; wave < 8 && MouseClick.Score <= 18; wave++)
+			Hunt();
+		Do("wait 12");
+		Assert.Equal(3, Count("banner ad at 392,0 512x66 shown"));
+		Assert.Equal(3, Count("banner ad at 392,0 512x66 hidden"));
 	}
 
 	[Fact]
