@@ -1,11 +1,10 @@
 using UnityEngine;
+using UnityEngine.UI;	//Used for User Interface [Text]
 
-[System.Serializable]
 public class TimerGUI : MonoBehaviour {
-	public virtual void Start() {}
-	public virtual void Update() {
+	void Start() {}
+	void Update() {
 		// "F0" rounds to a whole number, so 9.6 displays as 10.
-		gameObject.GetComponent<UnityEngine.UI.Text>().text = System.String.Concat(System.String.Empty, Timer.count.ToString("F0"));
+		GetComponent<Text>().text = Timer.count.ToString("F0");
 	}
-	public virtual void Main() {}
 }
