@@ -89,13 +89,11 @@ public class Bee : MonoBehaviour
 	/// </summary>
 	public void gameOver(){
 		
-		bool movingTemp = true;
-
 		//The object can only appear when all the bees has faced
 		//With the clicks are less than zero
 		if(GO)
 		if(GameObject.FindGameObjectsWithTag("Bee").Length>0)
-		if(moving != movingTemp)
+		if(!moving)
 		if(MouseClick.click <= 0)
 		{
 			GameOver.SetActive(true);

@@ -22,9 +22,8 @@ public class Timer : MonoBehaviour
 	
 	
 	void Update () {
-	bool True = true;
 		//Ticking time must not be negative when clicks are be zero[click == 0] within THAT level
-		if(GetComponent<Collider>().enabled == True && MouseClick.click > 0){
+		if(GetComponent<Collider>().enabled && MouseClick.click > 0){
 		
 		
 		count -= Time.deltaTime;	//Ticking [Decrementing time --> Seconds ]
