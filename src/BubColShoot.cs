@@ -8,8 +8,8 @@ using System;
 public class BubColShoot : MonoBehaviour {
 
 	public GameObject bub;
-	public float num;
-	public float mun;
+	public float elapsed;
+	public float delay;
 	public GameObject gOver;
 
 
@@ -17,7 +17,7 @@ public class BubColShoot : MonoBehaviour {
 
 	void Start () {
 	
-		num = 0;
+		elapsed = 0;
 
 		float pos = UnityEngine.Random.Range(-0.6F, -3.85F);
 
@@ -26,28 +26,28 @@ public class BubColShoot : MonoBehaviour {
 		transform.position = position;
 
 	// Integer overload with an exclusive upper bound, so the first wait is 24 to 37 seconds.
-	mun = UnityEngine.Random.Range(24,38);
+	delay = UnityEngine.Random.Range(24,38);
 
 	}
 	
 	void Update () {
 
 
-		print("" + mun);
+		print("" + delay);
 
 		
 		// Reseeding from the clock tick count every frame replaces Unity's random sequence.
 		UnityEngine.Random.seed = (int) System.DateTime.Now.Ticks;
 
-		num += Time.deltaTime;
+		elapsed += Time.deltaTime;
 		
-		if(num > mun){ 
+		if(elapsed > delay){ 
 
 			// No new bubbles are launched once the game-over screen is showing.
 			if(!gOver.active){ 
 
 
-			mun = UnityEngine.Random.Range(38,48.5F);
+			delay = UnityEngine.Random.Range(38,48.5F);
 			
 				Instantiate(bub, transform.position, transform.rotation);
 			
@@ -58,7 +58,7 @@ public class BubColShoot : MonoBehaviour {
 			transform.position = position;
 
 				//reset time for comparison
-				num = 0;
+				elapsed = 0;
 			}
 		
 		}

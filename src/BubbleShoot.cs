@@ -8,15 +8,15 @@ using System;
 public class BubbleShoot : MonoBehaviour {
 
 	public GameObject bub;
-	public float num;
-	public float mun;
+	public float elapsed;
+	public float delay;
 	public GameObject gOver;
 
 
 
 	void Start () {
 	
-		num = 0;
+		elapsed = 0;
 
 		float pos = UnityEngine.Random.Range(-0.62F, -3.85F);
 		
@@ -25,20 +25,20 @@ public class BubbleShoot : MonoBehaviour {
 		transform.position = position;
 
 		// Integer overload: the result is 18 to 34 whole seconds.
-		mun = UnityEngine.Random.Range(18,35);
+		delay = UnityEngine.Random.Range(18,35);
 		
 	}
 	
 	void Update () {
 		
-		print("" + mun);
+		print("" + delay);
 		
 		
 		UnityEngine.Random.seed = (int) System.DateTime.Now.Ticks;
 		
-		num += Time.deltaTime;
+		elapsed += Time.deltaTime;
 		
-		if(num > mun){ 
+		if(elapsed > delay){ 
 			
 			// The timer keeps accumulating during game over, so a bubble launches as soon as the
 			// screen closes.
@@ -46,7 +46,7 @@ public class BubbleShoot : MonoBehaviour {
 				
 				
 				// Integer overload: 52 to 64 seconds until the next bubble.
-				mun = UnityEngine.Random.Range(52,65);
+				delay = UnityEngine.Random.Range(52,65);
 				
 				Instantiate(bub, transform.position, transform.rotation);
 				
@@ -57,7 +57,7 @@ public class BubbleShoot : MonoBehaviour {
 				transform.position = position;
 				
 				//reset time for comparison
-				num = 0;
+				elapsed = 0;
 			}
 			
 		}
