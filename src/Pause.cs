@@ -7,7 +7,7 @@ public class Pause : MonoBehaviour {
 	private Dictionary<string, string> APP_IDS = new Dictionary<string, string>();
 	private RevMob revmob;
 
-	public int akl;
+	public int adCounter;
 
 	public GameObject ps;
 
@@ -31,17 +31,17 @@ public class Pause : MonoBehaviour {
 	void OnMouseDown () {
 
 		//ADD ADS COUNTER
-		akl ++;
+		adCounter ++;
 
 		// Random.Range(1, 3) is 1 or 2, so an ad shows from the second or third pause onwards, and
 		// only on a device.
-		if (akl > Random.Range (1, 3) && revmob.IsDevice ())
+		if (adCounter > Random.Range (1, 3) && revmob.IsDevice ())
 				{
 					Debug.Log ("[RevMob Sample App - JavaScript] Show Fullscreen");
 						RevMobFullscreen fullscreen = revmob.CreateFullscreen ();
 						fullscreen.Show ();
 						fullscreen = null;
-						akl = 0;
+						adCounter = 0;
 			
 				}
 
