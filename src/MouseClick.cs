@@ -8,7 +8,7 @@ public class MouseClick : MonoBehaviour {
 	
 	public GameObject particle;		//tree particle 
 	public Transform pos;			//wood position
-	public static GameObject prefab;//an empty Gameobject
+	public static GameObject particleObj;//the tree particle placed last
 
 	/// <summary>
 	/// click starts each wave equal to level and drops by one on every stuck tap; zero ends the
@@ -45,12 +45,12 @@ public class MouseClick : MonoBehaviour {
 				// "wood".
 				if(hit.collider.name == "wood" ){									//if the hit was on the wood
 				
-					prefab = (GameObject)Instantiate(particle, hit.point,Quaternion.identity);		//instantiate the tree particle on position of hit.point
+					particleObj = (GameObject)Instantiate(particle, hit.point,Quaternion.identity);		//instantiate the tree particle on position of hit.point
 					// Particles start as triggers so they do not push bees while the wood is
 					// moving.
-					prefab.GetComponent<Collider>().isTrigger = true;								//set istrigger to true
+					particleObj.GetComponent<Collider>().isTrigger = true;								//set istrigger to true
 					// Parenting makes the particles move with the wood as it drops and rises.
-					prefab.transform.parent = GameObject.Find("wood").transform;					//assign the hit as parent
+					particleObj.transform.parent = GameObject.Find("wood").transform;					//assign the hit as parent
 					click--;																		//decrement clicks
 
 				}
