@@ -14,7 +14,7 @@ public class Bee : MonoBehaviour
 	public bool moving = false;
 
 	public GameObject[] gameObjects;
-	public static bool GO = false;
+	public static bool dropped = false;
 	public GameObject GameOver;
 	public GameObject pause;
 
@@ -84,14 +84,14 @@ public class Bee : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Game over needs all four: the drop has finished (GO), bees are still left, the wood is not
+	/// Game over needs all four: the drop has finished (dropped), bees are still left, the wood is not
 	/// moving, and no clicks remain.
 	/// </summary>
 	public void gameOver(){
 		
 		//The object can only appear when all the bees has faced
 		//With the clicks are less than zero
-		if(GO)
+		if(dropped)
 		if(GameObject.FindGameObjectsWithTag("Bee").Length>0)
 		if(!moving)
 		if(MouseClick.click <= 0)
@@ -100,10 +100,10 @@ public class Bee : MonoBehaviour
 			pause.SetActive(false);
 		}
 
-		// Any remaining click clears GO, so a stale flag from the last drop cannot end the next
+		// Any remaining click clears dropped, so a stale flag from the last drop cannot end the next
 		// wave.
 		if(MouseClick.click > 0)
-			GO = false;
+			dropped = false;
 						
 		}
 

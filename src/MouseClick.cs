@@ -82,7 +82,7 @@ public class MouseClick : MonoBehaviour {
 		if(wave != level) yield break;
 		
 		// Signals Bee that the drop is over so it can check for game over.
-		Bee.GO = true; 
+		Bee.dropped = true; 
 
 		
 	}
